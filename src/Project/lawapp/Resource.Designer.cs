@@ -83,6 +83,8 @@ namespace LawApp
 			public const int X = 2130837545;
 			public const int Y = 2130837546;
 			public const int Z = 2130837547;
+			public const int BN = 2130837548;
+			public const int qN = 2130837549;
 
 			static Drawable()
 			{
@@ -132,6 +134,24 @@ namespace LawApp
 			public const int txtNotes = 2131230734;
 			public const int txtResultsHeader = 2131230744;
 			public const int txtTitle = 2131230732;
+			public const int imageView1 = 2131230756;
+			public const int tvTitle = 2131230757;
+			public const int tvMessage = 2131230758;
+			public const int mainLayout = 2131230759;
+			public const int textView1 = 2131230760;
+			public const int txtInput = 2131230761;
+			public const int chkFindTerm = 2131230762;
+			public const int chkFindMeaning = 2131230763;
+			public const int chkFindNotes = 2131230764;
+			public const int btnSubmission = 2131230765;
+			public const int btnAddQuick = 2131230766;
+			public const int tvChosenTitle = 2131230767;
+			public const int tvChosenMeaning = 2131230768;
+			public const int tvChosenNotes = 2131230769;
+			public const int btChosenSeeAlso = 2131230770;
+			public const int action_search = 2131230771;
+			public const int action_home = 2131230772;
+			public const int returnToSearch = 2131230773;
 
 			static Id()
 			{
@@ -170,6 +190,11 @@ namespace LawApp
 			public const int Results = 2130903048;
 			public const int Row_List_To_Do = 2130903049;
 			public const int SearchLayout = 2130903050;
+			public const int legalAndLaw = 2130903051;
+			public const int newHomeLayout = 2130903052;
+			public const int results = 2130903053;
+			public const int Layout1 = 2130903054;
+			public const int freeSearch = 2130903055;
 
 			static Layout()
 			{
@@ -186,6 +211,9 @@ namespace LawApp
 			public const int activity_main = 2131165184;
 			public const int HomeMenu = 2131165185;
 			public const int Items = 2131165186;
+			public const int legalAndLaw = 2131165187;
+			public const int termMenu = 2131165188;
+			public const int results = 2131165189;
 
 			static Menu()
 			{

@@ -35,5 +35,50 @@ namespace LawApp.Tests
             Start(folder, out var later);
             Assert.Contains("toast: Database version is 1.5.", later);
         }
+
+        [Fact]
+        public void ALettersTermsAreListedByTitleAndATermIsShown()
+        {
+            var phone = Start();
+            var results = phone.Run("item 1");
+            Assert.Contains("textView1 TextView \"Terms found: 3\"", results);
+            Assert.Matches("\\[0\\] \"Bail\"(.|\n)*\\[1\\] \"Breach of contract\"(.|\n)*\\[2\\] \"Burden of proof\"", results);
+            var term = phone.Run("item 1");
+            Assert.Contains("tvChosenTitle TextView \"Breach of contract\"", term);
+            Assert.Contains("tvChosenMeaning TextView \"Failure by a party to a contract to do what the contract requires of it.\"", term);
+            Assert.Contains("tvChosenNotes TextView \"The injured party may claim damages.\"", term);
+            Assert.Contains("btChosenSeeAlso Button \"GOOGLE: BREACH OF CONTRACT\"", term);
+        }
+
+        // Letter row, term row, the see-also button's label and what tapping it gives.
+        [Theory]
+        [InlineData(0, 0, "SEE ALSO: APPEAL", "tvChosenTitle TextView \"Appeal\"")]
+        [InlineData(0, 3, "SEE ALSO: MEDIATION", "browser: http://www.google.com/search?q=Arbitration law")]
+        [InlineData(1, 2, "SEE ALSO: WOOLMINGTON V. DPP", "browser: http://www.google.com/search?q=Woolmington v. DPP law")]
+        [InlineData(1, 0, "GOOGLE: BAIL", "browser: http://www.google.com/search?q=Bail law")]
+        public void SeeAlsoShowsTheTermInItsPlaceOrSearchesTheWeb(int letter, int term, string button, string shown)
+        {
+            var phone = Start();
+            phone.Run("item " + letter);
+            Assert.Contains(button, phone.Run("item " + term));
+            Assert.Contains(shown, phone.Run("tap btChosenSeeAlso"));
+        }
+
+        [Fact]
+        public void MenusShowAboutAndGoHome()
+        {
+            var phone = Start();
+            Assert.Contains("menu: action_search \"Search\", 0 \"About this app\"", phone.Run("menu"));
+            Assert.Contains("dialog: About Legal and Law Terms | Published by AlteTo Ltd", phone.Run("menu About this app"));
+            Assert.DoesNotContain("dialog:", phone.Run("dialog Ok"));
+            phone.Run("item 2");
+            Assert.Contains("dialog: About Legal and Law Terms", phone.Run("menu 0"));
+            phone.Run("dialog OK");
+            phone.Run("item 0");
+            Assert.Contains("(NewHome)", phone.Run("menu action_home"));
+            Assert.Contains("(ChosenTerm)", phone.Run("back"));
+            Assert.Contains("(Results)", phone.Run("back"));
+            Assert.Contains("(NewHome)", phone.Run("menu returnToSearch"));
+        }
     }
 }

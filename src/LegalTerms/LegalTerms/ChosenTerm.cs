@@ -23,6 +23,15 @@ namespace LawApp
 
         int pos;
 
+        protected override void OnCreate(Bundle bundle)
+        {
+            base.OnCreate(bundle);
+            SetContentView(Resource.Layout.ChosenTerm);
+            title = Global.sTitle;
+            LoadData();
+            FindViewById<Button>(Resource.Id.btChosenSeeAlso).Click += OnSeeAlsoClick;
+        }
+
         protected override void OnPause()
         {
             base.OnPause();
@@ -81,7 +90,7 @@ namespace LawApp
 
             table = db.Table<ALG>();
 
-            qu = table.Where(a => a.Title == "" + title).Take(1000000000).ToList();
+            qu = table.Where(a => a.Title == sttl).Take(1000000000).ToList();
 
             FindViewById<TextView>(Resource.Id.tvChosenTitle).Text = qu[pos].Title;
             FindViewById<TextView>(Resource.Id.tvChosenMeaning).Text = qu[pos].Definition;

@@ -1,4 +1,6 @@
 using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
 using System.Threading;
 using Device;
 using Xunit;
@@ -23,6 +25,18 @@ namespace LawApp.Tests
 
         static Phone Start() => Start(Directory.CreateTempSubdirectory("lawapp").FullName, out _);
 
+        // The first texts of a screen's list rows, in order.
+        static string Titles(string screen) => string.Join(", ", Regex.Matches(screen, "\\[\\d+\\] \"([^\"]*)\"").Select(m => m.Groups[1].Value));
+
+        // On SearchPage: types the text, ticks the boxes and submits.
+        static string Search(Phone phone, string text, string boxes)
+        {
+            phone.Run("type txtInput " + text);
+            foreach (var box in boxes.Split(' ', System.StringSplitOptions.RemoveEmptyEntries))
+                phone.Run("tap " + box);
+            return phone.Run("tap btnSubmission");
+        }
+
         [Fact]
         public void StartListsTheLettersAndTellsTheDatabaseVersion()
         {
@@ -42,7 +56,7 @@ namespace LawApp.Tests
             var phone = Start();
             var results = phone.Run("item 1");
             Assert.Contains("textView1 TextView \"Terms found: 3\"", results);
-            Assert.Matches("\\[0\\] \"Bail\"(.|\n)*\\[1\\] \"Breach of contract\"(.|\n)*\\[2\\] \"Burden of proof\"", results);
+            Assert.Equal("Bail, Breach of contract, Burden of proof", Titles(results));
             var term = phone.Run("item 1");
             Assert.Contains("tvChosenTitle TextView \"Breach of contract\"", term);
             Assert.Contains("tvChosenMeaning TextView \"Failure by a party to a contract to do what the contract requires of it.\"", term);
@@ -79,6 +93,33 @@ namespace LawApp.Tests
             Assert.Contains("(ChosenTerm)", phone.Run("back"));
             Assert.Contains("(Results)", phone.Run("back"));
             Assert.Contains("(NewHome)", phone.Run("menu returnToSearch"));
+        }
+
+        // The search's boxes: titles, meanings, notes, or all merged with one row a term, by title.
+        [Theory]
+        [InlineData("chkFindTerm", "1 results containing 'court'", "Contempt of court")]
+        [InlineData("chkFindMeaning", "4 results containing 'court'", "Acquittal, Appeal, Arbitration, Contempt of court")]
+        [InlineData("chkFindNotes", "2 results containing 'court'", "Affidavit, Bail")]
+        [InlineData("chkFindTerm chkFindMeaning chkFindNotes", "6 results containing 'court'", "Acquittal, Affidavit, Appeal, Arbitration, Bail, Contempt of court")]
+        public void SearchFindsTheTextInTheCheckedFields(string boxes, string count, string titles)
+        {
+            var phone = Start();
+            phone.Run("menu action_search");
+            var results = Search(phone, "court", boxes);
+            Assert.Contains("textView1 TextView \"" + count + "\"", results);
+            Assert.Equal(titles, Titles(results));
+        }
+
+        [Fact]
+        public void SearchWithoutABoxDoesNothingAndNothingFoundSaysSorry()
+        {
+            var phone = Start();
+            Assert.Contains("(SearchPage)", phone.Run("menu Search"));
+            Assert.Contains("(SearchPage)", Search(phone, "court", ""));
+            var none = Search(phone, "nowhere", "chkFindTerm");
+            Assert.Contains("dialog: Sorry, we couldn't find any terms.", none);
+            Assert.Contains("(SearchPage)", phone.Run("dialog OK"));
+            Assert.Contains("(NewHome)", phone.Run("tap btnAddQuick"));
         }
     }
 }

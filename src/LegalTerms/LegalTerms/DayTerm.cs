@@ -24,6 +24,15 @@ namespace LawApp
 
         int pos;
 
+        protected override void OnCreate(Bundle bundle)
+        {
+            base.OnCreate(bundle);
+            SetContentView(Resource.Layout.DayTerm);
+            title = Global.dTitle;
+            LoadData();
+            FindViewById<Button>(Resource.Id.btChosenSeeAlso).Click += OnSeeAlsoClick;
+        }
+
         protected override void OnPause()
         {
             base.OnPause();
@@ -82,7 +91,7 @@ namespace LawApp
 
             table = db.Table<ALG>();
 
-            qu = table.Where(a => a.Title == "" + title).Take(1000000000).ToList();
+            qu = table.Where(a => a.Title == sttl).Take(1000000000).ToList();
 
             FindViewById<TextView>(Resource.Id.tvChosenTitle).Text = qu[pos].Title;
             FindViewById<TextView>(Resource.Id.tvChosenMeaning).Text = qu[pos].Definition;

@@ -121,5 +121,57 @@ namespace LawApp.Tests
             Assert.Contains("(SearchPage)", phone.Run("dialog OK"));
             Assert.Contains("(NewHome)", phone.Run("tap btnAddQuick"));
         }
+
+        // The service sets the day's term in Global, then its notification's intent opens DayTerm.
+        [Fact]
+        public void TheTermOfTheDayIsShownWithItsSeeAlsoAndMenu()
+        {
+            var phone = Start();
+            Global.dTitle = "Burden of proof";
+            var day = phone.Run("open DayTerm");
+            Assert.Contains("tvChosenTitle TextView \"Burden of proof\"", day);
+            Assert.Contains("tvChosenNotes TextView \"In criminal cases the prosecution carries the burden of proof.\"", day);
+            Assert.Contains("btChosenSeeAlso Button \"SEE ALSO: WOOLMINGTON V. DPP\"", day);
+            Assert.Contains("browser: http://www.google.com/search?q=Woolmington v. DPP law", phone.Run("tap btChosenSeeAlso"));
+            Assert.Contains("dialog: About Legal and Law Terms", phone.Run("menu About this app"));
+            phone.Run("dialog Ok");
+            Assert.Contains("(NewHome)", phone.Run("menu action_home"));
+        }
+
+        [Fact]
+        public void TheAlphabetGridOpensALetterAndSearchesTitles()
+        {
+            var phone = Start();
+            var grid = phone.Run("open MainActivity");
+            Assert.Contains("[1] @BN 270x270", grid);
+            Assert.Contains("[16] @qN 270x270", grid);
+            Assert.Contains("[25] @Z 270x270", grid);
+            var letter = phone.Run("item 2");
+            Assert.Contains("toast: C", letter);
+            Assert.Equal("Caveat emptor, Contempt of court, Custody", Titles(letter));
+            phone.Run("back");
+            Assert.Contains("dialog: Sorry, we couldn't find any terms.", phone.Run("item 25"));
+            Assert.Contains("(MainActivity)", phone.Run("dialog OK"));
+            Global.searchForMeaning = Global.searchForNotes = true;
+            phone.Run("menu action_search");
+            phone.Run("type dialog OF");
+            var titles = phone.Run("dialog Go");
+            Assert.Contains("textView1 TextView \"3 results containing 'OF'\"", titles);
+            Assert.Equal("Breach of contract, Burden of proof, Contempt of court", Titles(titles));
+        }
+
+        [Fact]
+        public void ThePhraseScreenShowsFourPhrasesOfTheLetter()
+        {
+            var phrases = Start().Run("open PhraseResultsClass letter=B");
+            Assert.Matches("\\[0\\] \"B-Phrase One\" on @background_0[1-4]", phrases);
+            Assert.Matches("\\[3\\] \"B-Phrase Four\" on @background_0[1-4]", phrases);
+        }
+
+        [Fact]
+        public void TheAboutScreenOpens()
+        {
+            Assert.Contains("== About (About) ==", Start().Run("open About"));
+        }
     }
 }

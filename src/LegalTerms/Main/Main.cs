@@ -14,6 +14,17 @@ namespace LawApp
         string[] alphabet = {"A", "B","C", "D","E", "F", "G","H", "I","J", "K", "L", "M", "N", "O","P", "Q", "R", "S", "T", "U","V", "W", "X", "Y", "Z" };
         const string AdmobID = "ca-app-pub-0000000000000000/0000000000";
 
+        protected override void OnCreate(Bundle bundle)
+        {
+            base.OnCreate(bundle);
+            SetContentView(Resource.Layout.Main);
+            CreateDatabase();
+            Global.screenWidth = Resources.DisplayMetrics.WidthPixels;
+            var gridview = FindViewById<GridView>(Resource.Id.gridView1);
+            gridview.Adapter = new ImageAdapter(this);
+            gridview.ItemClick += OnQReport;
+        }
+
         public void CreateDatabase()
         {
             FileAccessHelper.GetLocalFilePath(ALG.dbaseName);
@@ -67,6 +78,10 @@ namespace LawApp
                 {
                     Global.searchQuery = input.Text.ToString();
                     Global.searchForTerm = true;
+                    Global.searchForMeaning = false;
+                    Global.searchForNotes = false;
+                    Global.weAreSearching = true;
+                    Global.weAreReturningAll = false;
                     Intent intent = new Intent(this, typeof(Results));
                     StartActivity(intent);
                 }
@@ -83,6 +98,8 @@ namespace LawApp
             string c = alphabet[args.Position];
             Global.searchQuery = c;
             Global.searchForTerm = false;
+            Global.weAreReturningAll = true;
+            Global.weAreSearching = false;
             Toast.MakeText(this, c, ToastLength.Short).Show();
             Intent intent = new Intent(this, typeof(Results));
             StartActivity(intent);

@@ -96,9 +96,10 @@ namespace Device
                         top.Finish();
                     break;
                 case "notify":
-                    var notification = Host.Shade[int.Parse(words[1])];
+                    int id = int.Parse(words[1]);
+                    var notification = Host.Shade[id];
                     if (notification.AutoCancel)
-                        Host.Shade.Remove(int.Parse(words[1]));
+                        Host.Shade.Remove(id);
                     notification.ContentIntent.Send();
                     break;
                 case "open":

@@ -19,10 +19,10 @@ namespace Android.App
     {
         static readonly XNamespace android = "http://schemas.android.com/apk/res/android";
         static readonly Dictionary<Type, Service> services = new Dictionary<Type, Service>();
+        static readonly List<Activity> stack = new List<Activity>();
         static int startId;
 
         public static readonly object Sync = new object();
-        public static readonly List<Activity> Stack = new List<Activity>();
         public static readonly List<string> Toasts = new List<string>();
         public static readonly List<string> Browser = new List<string>();
         public static readonly SortedDictionary<int, Notification> Shade = new SortedDictionary<int, Notification>();
@@ -32,14 +32,14 @@ namespace Android.App
         public static Type R;
         public static event Action Posted;
 
-        public static Activity Top => Stack.LastOrDefault();
+        public static Activity Top => stack.LastOrDefault();
 
         // Starts the app's MainLauncher activity, as the launcher does.
         public static void Launch(Assembly app)
         {
             App = app;
             R = app.GetTypes().First(t => t.Name == "Resource" && !t.IsNested);
-            Stack.Clear();
+            stack.Clear();
             services.Clear();
             Toasts.Clear();
             Browser.Clear();
@@ -66,9 +66,9 @@ namespace Android.App
             {
                 below.OnPause();
                 if (below.GetType().GetCustomAttribute<ActivityAttribute>().NoHistory)
-                    Stack.Remove(below);
+                    stack.Remove(below);
             }
-            Stack.Add(activity);
+            stack.Add(activity);
             activity.OnCreate(null);
             if (Top == activity)
                 activity.OnResume();
@@ -77,7 +77,7 @@ namespace Android.App
         public static void Finish(Activity activity)
         {
             bool top = Top == activity;
-            Stack.Remove(activity);
+            stack.Remove(activity);
             if (top)
             {
                 activity.OnPause();

@@ -143,8 +143,8 @@ namespace LawApp.Tests
         {
             var phone = Start();
             var grid = phone.Run("open MainActivity");
-            Assert.Contains("[1] @BN 270x270", grid);
-            Assert.Contains("[16] @qN 270x270", grid);
+            Assert.Contains("[1] @B 270x270", grid);
+            Assert.Contains("[16] @Q 270x270", grid);
             Assert.Contains("[25] @Z 270x270", grid);
             var letter = phone.Run("item 2");
             Assert.Contains("toast: C", letter);

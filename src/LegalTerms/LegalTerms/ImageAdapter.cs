@@ -10,11 +10,11 @@ namespace LawApp
         Context context;
 
         int[] thumbIds = { 
-                Resource.Drawable.A, Resource.Drawable.BN, Resource.Drawable.C, Resource.Drawable.D,
+                Resource.Drawable.A, Resource.Drawable.B, Resource.Drawable.C, Resource.Drawable.D,
                 Resource.Drawable.E, Resource.Drawable.F, Resource.Drawable.G, Resource.Drawable.H, 
                 Resource.Drawable.I, Resource.Drawable.J, Resource.Drawable.K, Resource.Drawable.L, Resource.Drawable.M,
                 Resource.Drawable.N, Resource.Drawable.O, Resource.Drawable.P,
-                Resource.Drawable.qN, Resource.Drawable.R, Resource.Drawable.S,
+                Resource.Drawable.Q, Resource.Drawable.R, Resource.Drawable.S,
                 Resource.Drawable.T, Resource.Drawable.U,
                 Resource.Drawable.V, Resource.Drawable.W, Resource.Drawable.X, Resource.Drawable.Y,
                 Resource.Drawable.Z

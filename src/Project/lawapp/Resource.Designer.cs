@@ -83,8 +83,6 @@ namespace LawApp
 			public const int X = 2130837545;
 			public const int Y = 2130837546;
 			public const int Z = 2130837547;
-			public const int BN = 2130837548;
-			public const int qN = 2130837549;
 
 			static Drawable()
 			{

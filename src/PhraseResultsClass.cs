@@ -20,10 +20,10 @@ namespace LawApp
 
 			var letter = Intent.GetStringExtra ("letter");
 
-			var textview = FindViewById<GridView> (Resource.Id.gridView1);
+			var gridview = FindViewById<GridView> (Resource.Id.gridView1);
 			// Set the adapter
-			textview.Adapter = new PhraseResultsClassTextAdapter(this,letter);
-			textview.ItemClick+= delegate(object sender, AdapterView.ItemClickEventArgs args) {
+			gridview.Adapter = new PhraseResultsClassTextAdapter(this,letter);
+			gridview.ItemClick+= delegate(object sender, AdapterView.ItemClickEventArgs args) {
 			};
 
 		}
@@ -86,7 +86,7 @@ namespace LawApp
 			if(term>=21 && term<=30){ index=2; }
 			if(term>=31 && term<=40){ index=3; }
 				textview = new TextView (context);
-				textview.LayoutParameters = new AbsListView.LayoutParams(-1, 255);
+				textview.LayoutParameters = new AbsListView.LayoutParams(ViewGroup.LayoutParams.MatchParent, 255);
 				textview.SetTextColor (Android.Graphics.Color.White);
 				textview.TextSize = 20f;
 				textview.SetPadding (10, 10, 10, 100);

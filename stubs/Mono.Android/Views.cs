@@ -47,6 +47,8 @@ namespace Android.Views
 
         public class LayoutParams
         {
+            public const int MatchParent = -1;
+
             public int Width, Height;
 
             public LayoutParams(int width, int height)

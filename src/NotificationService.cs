@@ -21,7 +21,6 @@ namespace LawApp
 		}
 
 		List<ALG> qu = new List<ALG>();
-		string title = "";
 		public int hour = 20; public int min = 35;
 
 		public override StartCommandResult OnStartCommand (Android.Content.Intent intent, StartCommandFlags flags, int startId)
@@ -51,26 +50,25 @@ namespace LawApp
 
 				var dbPath = Path.Combine(System.Environment.GetFolderPath (System.Environment.SpecialFolder.Personal), ALG.dbaseName);
 				SQLiteConnection db = new SQLiteConnection (dbPath);
-				var table = title;
 				var query = db.Table<ALG>();
 				qu = query.Where(a=>a.term_day==dayS).Take(1).ToList();
 				if (qu.Count!=1){ qu = query.Where(a=>a.term_day=="10").Take(1).ToList();}
-				string b1 = qu [0].Title;
-				string b2 = qu [0].Definition;
-				string b3 = qu [0].Notes1;
-				string b4 = qu [0].SeeAlso;
+				string termTitle = qu [0].Title;
+				string termDef = qu [0].Definition;
+				string termNotes = qu [0].Notes1;
+				string termSeeAlso = qu [0].SeeAlso;
 
 				if ((h >= 7 && h < 10)||(h >= 12 && h < 15)||(h>=16 && h<20)) {
 					if ((min >= 0 && min < 10) || (min >= 30 && min < 40)) {
-						Global.dTitle = b1;
-						Global.dDef = b2;
-						Global.dNotes = b3;
-						Global.dSeeAlso = b4;
+						Global.dTitle = termTitle;
+						Global.dDef = termDef;
+						Global.dNotes = termNotes;
+						Global.dSeeAlso = termSeeAlso;
 						var intent = new Android.Content.Intent (this, typeof(DayTerm));
 						var pendingIntent = PendingIntent.GetActivity (this, 0, intent, 0);
 						Notification.Builder builder = new Notification.Builder (this)
 						.SetContentTitle ("Today's Legal and Law Term")
-							.SetContentText (b1)
+							.SetContentText (termTitle)
 							.SetContentIntent (pendingIntent)
 							.SetAutoCancel (true)
 							.SetSmallIcon (Resource.Drawable.new_hammer);

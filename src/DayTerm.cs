@@ -68,13 +68,13 @@ namespace LawApp
 					alert.Show();
 					return true;
 				case Resource.Id.action_home:
-					FreeSearch();
+					GoHome();
 					return true;
             }
             return base.OnOptionsItemSelected(item);
         }
 
-        void FreeSearch()
+        void GoHome()
         {
             Intent intent = new Intent(this, typeof(NewHome));
             StartActivity(intent);

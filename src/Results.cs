@@ -262,7 +262,7 @@ namespace LawApp
         }
 
 
-        private void FreeSearch()
+        private void GoHome()
         {
             StartActivity(typeof(NewHome));
         }

@@ -76,7 +76,7 @@ namespace LawApp
             {
                 if (input.Text != null)
                 {
-                    Global.searchQuery = input.Text.ToString();
+                    Global.searchQuery = input.Text;
                     Global.searchForTerm = true;
                     Global.searchForMeaning = false;
                     Global.searchForNotes = false;

@@ -34,7 +34,7 @@ namespace LawApp
             Banner_Ad.AdUnitId = AdmobID;
             AdRequest.Builder ad_request = new AdRequest.Builder();
             Banner_Ad.LoadAd(ad_request.Build());
-            LinearLayout Ad_layout = (LinearLayout)FindViewById(Resource.Id.linearLayout1);
+            LinearLayout Ad_layout = FindViewById<LinearLayout>(Resource.Id.linearLayout1);
             Ad_layout.AddView(Banner_Ad);
 
             // create database
@@ -164,7 +164,7 @@ namespace LawApp
 
             try
             {
-                string s = item.letter.ToString();
+                string s = item.letter;
                 int id = (int)typeof(Resource.Drawable).GetField(s).GetValue(null);
                 view.FindViewById<ImageView>(Resource.Id.imageView1).SetImageResource(id);
             }

@@ -50,7 +50,7 @@ namespace LawApp
 
                     if ((chkTerm.Checked == true) || (chkMeaning.Checked == true) || (chkNotes.Checked == true))
                     {
-                        String query = input.Text.ToString();
+                        String query = input.Text;
                         Global.weAreSearching = true;
                         Global.weAreReturningAll = false;
 
